@@ -1,0 +1,13 @@
+/*
+ * Difference crop check request carrying two sums, both starting at zero.
+ */
+using OpenCvSharp;
+
+namespace WebCS
+{
+    public class WebApiReqCropCheckDiff : WebApiReq
+    {
+        public double maskSrcOriInvSum = 0;
+        public double diffSum = 0;
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * Token request that adds nothing to the shared request fields.
+ */
+namespace WebCS
+{
+    public class WebApiReqToken : WebApiReq
+    {
+    }
+}

@@ -1,0 +1,82 @@
+/*
+ * Reads and writes objects as XML with XmlSerializer under one static ReaderWriterLockSlim shared
+ * by every path. Loads can overlap with each other, but a save excludes all loads and other saves,
+ * whichever files they touch.
+ */
+using System;
+using System.IO;
+using System.Threading;
+using System.Xml.Serialization;
+
+namespace XMLConf
+{
+    public class XmlBase
+    {
+        private static ReaderWriterLockSlim _rw = new ReaderWriterLockSlim();
+        /// <summary>
+        /// 序列化操作——保存成XML文件，目标对象targetObjct，targetType是指定的序列化类型（继承自序列化类型）
+        /// </summary>
+        /// <param name="savePath"></param>
+        /// <param name="targetObjcet"></param>
+        /// <param name="targetType"></param>
+        public static void SaveXml(string savePath, object targetObjcet,Type targetType, string xmlRootName)
+        {
+            try
+            {
+                _rw.EnterWriteLock();
+                // An empty path or a null object writes nothing, but the lock is still taken and
+                // released. A null targetType falls back to the object's own type.
+                if (!string.IsNullOrEmpty(savePath) && targetObjcet!=null)
+                {
+                    targetType = targetType ??targetObjcet.GetType();
+                    // A StreamWriter opened with only a path replaces any existing file.
+                    using (StreamWriter sw = new StreamWriter(savePath))
+                    {
+                        
+                        XmlSerializer xml = string.IsNullOrEmpty(xmlRootName) ? new XmlSerializer(targetType) : new XmlSerializer(targetType, new XmlRootAttribute(xmlRootName));
+                        xml.Serialize(sw, targetObjcet);
+                    }
+                }
+            }
+            finally
+            {
+                _rw.ExitWriteLock();
+            }
+        }
+        /// <summary>
+        /// XML文件反序列化——反序化成对应的类，类似：
+        /// ConfigInfo info= XmlBase.LoadXml《ConfigInfo》(str)
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="loadPath"></param>
+        /// <returns></returns>
+        public static T LoadXml<T>(string loadPath)
+        {
+            object resultObj = null;
+            try
+            {
+                _rw.EnterReadLock();
+                // A missing file yields default(T), which is null for these classes, instead of
+                // throwing. The root element must be named root, so files saved under another root
+                // name fail to load.
+                if (!File.Exists(loadPath))
+                {
+                    return default(T);
+                }
+                using (StreamReader sr = new StreamReader(loadPath))
+                {
+                    XmlSerializer xml = new XmlSerializer(typeof(T),
+                        new XmlRootAttribute("root"));
+                    resultObj = xml.Deserialize(sr);
+                }
+
+                return (T)resultObj;
+            }
+            finally
+            {
+                _rw.ExitReadLock();
+
+            }
+        }
+    }
+}
