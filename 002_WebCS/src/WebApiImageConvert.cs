@@ -4,6 +4,7 @@
  * reads pixels back out and records size, channel count and row step.
  */
 using OpenCvSharp;
+using System;
 using System.Linq;
 
 namespace WebCS
@@ -23,14 +24,14 @@ namespace WebCS
                 matType = MatType.CV_8UC1;
             }
             Mat m = new Mat(webImg.height, webImg.width, matType);
-            m.SetArray(0, 0, webImg.data.ToArray());
+            webImg.data.ToArray().CopyTo(m.AsSpan<byte>());
             return m;
         }
 
         public static WebApiImg MatToWebImage(Mat mat)
         {
-            byte[] bytes = new byte[mat.Width * mat.Height];
-            mat.GetArray(0, 0, bytes);
+            byte[] bytes = new byte[mat.Width * mat.Height * mat.Channels()];
+            mat.AsSpan<byte>().CopyTo(bytes);
             return new WebApiImg(mat.Width, mat.Rows, mat.Channels(), (int)(mat.Step()), bytes.ToList());
         }
     }
