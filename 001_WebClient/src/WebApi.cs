@@ -100,11 +100,12 @@ namespace WebClient
 
     /// <summary>
     /// Each request and response pair is its own closed generic type, so the static prefix below is
-    /// held once per pair, always with the same value.
+    /// held once per pair, always with the same value: the environment variable IMAGE_API when it
+    /// is set, read at the pair's first call.
     /// </summary>
     class WebPost<TReq, TRsp>
     {
-        static string routerPrefix = $"http://api.imaging.example:8082/ImageApi/";
+        static string routerPrefix = Environment.GetEnvironmentVariable("IMAGE_API") ?? $"http://api.imaging.example:8082/ImageApi/";
 
         public static TRsp Post(string routerSuffix, TReq req)
         {
