@@ -1,7 +1,8 @@
 /*
  * Tests of XMLConf.Args: step groups and global settings written as XML and read back, the errors
- * of a load, and the cache that LoadActConf, SaveActConf and DeleteActConf keep. Each test works in
- * a fresh temporary folder.
+ * of a load, and the cache that LoadActConf, SaveActConf and DeleteActConf keep, with the copies
+ * ObjectExt makes for it. Each test works in a fresh temporary folder, or the current one for a
+ * bare file name.
  */
 using OpenCvSharp;
 using System;
@@ -49,7 +50,7 @@ namespace Tests
                 new ActArgsNoHole(), new ActArgsInPain(), new ActArgsBC { bright = 30, contrast = -5 }, curves,
                 new ActArgsBW(), new ActArgsNoBG(), new ActArgsNoThrough(), new ActArgsNoNoise(),
                 new ActArgsCharDeepen(), new ActArgsSealDeepen(), new ActArgsLevels(), new ActArgsLevel(),
-                new ActArgsReSize(), new ActArgsGamma(), new ActArgsHD()
+                new ActArgsReSize(), new ActArgsGamma { Gamma = 1.8 }, new ActArgsHD()
             };
             var group = new ActConfGroup { Desc = "all steps" };
             group.Actions.AddRange(all.Select(a => new ActTypeArgs { actType = ActType.HD, args = a }));
@@ -64,6 +65,35 @@ namespace Tests
             var bc = (ActArgsBC)loaded.Actions[7].args;
             Assert.Equal((30, -5), (bc.bright, bc.contrast));
             Assert.Equal(200, ((ActArgsCrop)loaded.Actions[1].args).ExtArgs.AutoCropWhiteArgs.BorderDetect.vMin);
+            Assert.Equal(1.8, ((ActArgsGamma)loaded.Actions[18].args).Gamma);
+        }
+
+        [Fact]
+        public void SaveActConfToABareFileNameWritesTheCurrentFolder()
+        {
+            string name = Path.GetRandomFileName() + ".xml";
+            try
+            {
+                Args.SaveActConf(BCGroup(10), name);
+
+                Assert.Equal(10, Bright(Args.LoadActConf(Path.GetFullPath(name))));
+            }
+            finally
+            {
+                File.Delete(name);
+            }
+        }
+
+        [Fact]
+        public void DeepCopyOfArraysKeepsEmptyNullAndDerivedElements()
+        {
+            Assert.Empty((ActArgsBC[])ObjectExt.DeepCopy(new ActArgsBC[0]));
+
+            var copy = (object[])ObjectExt.DeepCopy(new object[] { null, new ActArgsBC { bright = 5 }, new ActArgsBW() });
+
+            Assert.Null(copy[0]);
+            Assert.Equal(5, ((ActArgsBC)copy[1]).bright);
+            Assert.IsType<ActArgsBW>(copy[2]);
         }
 
         [Fact]

@@ -1148,7 +1148,7 @@ namespace XMLConf
     [UnityEngine.SerializeField]
     public class ActArgsGamma
     {
-        private double Gamma = 0.45;
+        public double Gamma = 0.45;
     }
 
 

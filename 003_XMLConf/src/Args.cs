@@ -266,7 +266,7 @@ namespace XMLConf
         /// </summary>
         public static void SaveActConf(ActConfGroup groupConf, string profile)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(profile));
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(profile)));
             XmlBase.SaveXml(profile, groupConf ,typeof(ActConfGroup), "root");
 
             if (dicActConfCache == null)
@@ -305,7 +305,7 @@ namespace XMLConf
         }
         public static void SaveGlobalConf(RtGlobalArgs globalArgs, string profile)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(profile));
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(profile)));
             XmlBase.SaveXml(profile, globalArgs, typeof(RtGlobalArgs), "root");
         }
     }

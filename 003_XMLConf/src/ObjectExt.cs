@@ -94,16 +94,16 @@ namespace XMLConf
             {
                 try
                 {
-                    // Dictionary values are assigned without a deep copy, and an empty dictionary
-                    // comes back as null.
+                    // Dictionary values are deep-copied, and an empty dictionary comes back as a
+                    // new empty dictionary.
                     IDictionary srcDicitionary = srcGeneric as IDictionary;
                     if (srcDicitionary.Count <= 0)
-                        return null;
+                        return Activator.CreateInstance(srcDicitionary.GetType());
 
                     IDictionary copyObj = Activator.CreateInstance(srcDicitionary.GetType()) as IDictionary;
                     foreach (object obj in srcDicitionary.Keys)
                     {
-                        copyObj[obj] = srcDicitionary[obj];
+                        copyObj[obj] = DeepCopy(srcDicitionary[obj]);
                     }
 
                     return copyObj;
@@ -120,10 +120,11 @@ namespace XMLConf
         /// <returns> The copy of the array. </returns>
         private static Array DeepCopyArray(Array srcArray)
         {
-            // An empty array comes back as null. The copy's element type comes from element 0.
+            // An empty array comes back as a new empty array. The copy's element type is the
+            // array's own, so null or derived elements fit it.
             if (srcArray.Length == 0)
-                return null;
-            var array = Array.CreateInstance(srcArray.GetValue(0).GetType(), srcArray.Length);
+                return Array.CreateInstance(srcArray.GetType().GetElementType(), 0);
+            var array = Array.CreateInstance(srcArray.GetType().GetElementType(), srcArray.Length);
             for (int i = 0; i < srcArray.Length; i++)
             {
                 object obj2 = DeepCopy(srcArray.GetValue(i));
