@@ -85,6 +85,22 @@ namespace Tests
         }
 
         [Fact]
+        public void RepeatedLoadsGenerateNoNewSerializerAssemblies()
+        {
+            string path = Path.Combine(folder, "global.xml");
+            Args.SaveGlobalConf(new RtGlobalArgs(), path);
+            Args.LoadGlobalConf(path);
+            int generated = AppDomain.CurrentDomain.GetAssemblies().Count(a => a.IsDynamic);
+
+            for (int i = 0; i < 3; i++)
+            {
+                Args.LoadGlobalConf(path);
+            }
+
+            Assert.Equal(generated, AppDomain.CurrentDomain.GetAssemblies().Count(a => a.IsDynamic));
+        }
+
+        [Fact]
         public void DeepCopyOfArraysKeepsEmptyNullAndDerivedElements()
         {
             Assert.Empty((ActArgsBC[])ObjectExt.DeepCopy(new ActArgsBC[0]));

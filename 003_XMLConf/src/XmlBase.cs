@@ -4,6 +4,7 @@
  * whichever files they touch.
  */
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using System.Xml.Serialization;
@@ -13,6 +14,13 @@ namespace XMLConf
     public class XmlBase
     {
         private static ReaderWriterLockSlim _rw = new ReaderWriterLockSlim();
+        // XmlSerializer reuses its generated code only for its plain constructor. One serializer per
+        // type and root name is kept here, so repeated loads and saves generate no new assemblies.
+        private static ConcurrentDictionary<(Type, string), XmlSerializer> _rootSerializers = new ConcurrentDictionary<(Type, string), XmlSerializer>();
+        private static XmlSerializer RootSerializer(Type type, string xmlRootName)
+        {
+            return _rootSerializers.GetOrAdd((type, xmlRootName), key => new XmlSerializer(key.Item1, new XmlRootAttribute(key.Item2)));
+        }
         /// <summary>
         /// 序列化操作——保存成XML文件，目标对象targetObjct，targetType是指定的序列化类型（继承自序列化类型）
         /// </summary>
@@ -33,7 +41,7 @@ namespace XMLConf
                     using (StreamWriter sw = new StreamWriter(savePath))
                     {
                         
-                        XmlSerializer xml = string.IsNullOrEmpty(xmlRootName) ? new XmlSerializer(targetType) : new XmlSerializer(targetType, new XmlRootAttribute(xmlRootName));
+                        XmlSerializer xml = string.IsNullOrEmpty(xmlRootName) ? new XmlSerializer(targetType) : RootSerializer(targetType, xmlRootName);
                         xml.Serialize(sw, targetObjcet);
                     }
                 }
@@ -65,8 +73,7 @@ namespace XMLConf
                 }
                 using (StreamReader sr = new StreamReader(loadPath))
                 {
-                    XmlSerializer xml = new XmlSerializer(typeof(T),
-                        new XmlRootAttribute("root"));
+                    XmlSerializer xml = RootSerializer(typeof(T), "root");
                     resultObj = xml.Deserialize(sr);
                 }
 
