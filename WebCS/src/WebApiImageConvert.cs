@@ -13,7 +13,7 @@ namespace WebCS
     {
         public static Mat WebImageToMat(WebApiImg webImg)
         {
-            MatType matType = default(MatType);
+            MatType matType;
             // Three or more channels give CV_8UC3, and one or two give CV_8UC1.
             if (webImg.channels >= 3)
             {
@@ -32,7 +32,7 @@ namespace WebCS
         {
             byte[] bytes = new byte[mat.Width * mat.Height * mat.Channels()];
             mat.AsSpan<byte>().CopyTo(bytes);
-            return new WebApiImg(mat.Width, mat.Rows, mat.Channels(), (int)(mat.Step()), bytes.ToList());
+            return new WebApiImg(mat.Width, mat.Rows, mat.Channels(), (int)mat.Step(), bytes.ToList());
         }
     }
 }

@@ -105,11 +105,11 @@ namespace WebClient
     /// </summary>
     class WebPost<TReq, TRsp>
     {
-        static string routerPrefix = Environment.GetEnvironmentVariable("IMAGE_API") ?? $"http://api.imaging.example:8082/ImageApi/";
+        static string routerPrefix = Environment.GetEnvironmentVariable("IMAGE_API") ?? "http://api.imaging.example:8082/ImageApi/";
 
         public static TRsp Post(string routerSuffix, TReq req)
         {
-            HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create($"{routerPrefix}{routerSuffix}");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create($"{routerPrefix}{routerSuffix}");
             request.Method = "Post";
             request.ContentType = "application/json";
 
@@ -134,9 +134,7 @@ namespace WebClient
                 var rspJson = sr.ReadToEnd();
                 // JSON fields that TRsp lacks are ignored, and TRsp members that the JSON lacks
                 // keep their default values.
-                var rspBase = JsonConvert.DeserializeObject<TRsp>(rspJson);
-
-                return rspBase;
+                return JsonConvert.DeserializeObject<TRsp>(rspJson);
             }
         }
     }

@@ -49,17 +49,17 @@ namespace XMLConf
             // creates, are then overwritten field by field.
             object copyobj = Activator.CreateInstance(typeSrc); //创建对象实例
             BindingFlags bindFlags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic;
-            foreach (MemberInfo field in typeSrc.GetMembers(bindFlags))
+            foreach (MemberInfo member in typeSrc.GetMembers(bindFlags))
             {
-                if (field.MemberType == MemberTypes.Field)
+                if (member.MemberType == MemberTypes.Field)
                 {
-                    FieldInfo fieldObj = field as FieldInfo;
+                    FieldInfo fieldObj = member as FieldInfo;
                     object srcValue = fieldObj.GetValue(srcobj);
                     fieldObj.SetValue(copyobj, DeepCopy(srcValue));
                 }
-                else if (field.MemberType == MemberTypes.Property)
+                else if (member.MemberType == MemberTypes.Property)
                 {
-                    PropertyInfo propertyInfo = field as PropertyInfo;
+                    PropertyInfo propertyInfo = member as PropertyInfo;
                     MethodInfo method = propertyInfo.GetSetMethod(false);
                     if (method != null)
                     {
@@ -96,14 +96,14 @@ namespace XMLConf
                 {
                     // Dictionary values are deep-copied, and an empty dictionary comes back as a
                     // new empty dictionary.
-                    IDictionary srcDicitionary = srcGeneric as IDictionary;
-                    if (srcDicitionary.Count <= 0)
-                        return Activator.CreateInstance(srcDicitionary.GetType());
+                    IDictionary srcDictionary = srcGeneric as IDictionary;
+                    if (srcDictionary.Count <= 0)
+                        return Activator.CreateInstance(srcDictionary.GetType());
 
-                    IDictionary copyObj = Activator.CreateInstance(srcDicitionary.GetType()) as IDictionary;
-                    foreach (object obj in srcDicitionary.Keys)
+                    IDictionary copyObj = Activator.CreateInstance(srcDictionary.GetType()) as IDictionary;
+                    foreach (object obj in srcDictionary.Keys)
                     {
-                        copyObj[obj] = DeepCopy(srcDicitionary[obj]);
+                        copyObj[obj] = DeepCopy(srcDictionary[obj]);
                     }
 
                     return copyObj;
@@ -127,8 +127,7 @@ namespace XMLConf
             var array = Array.CreateInstance(srcArray.GetType().GetElementType(), srcArray.Length);
             for (int i = 0; i < srcArray.Length; i++)
             {
-                object obj2 = DeepCopy(srcArray.GetValue(i));
-                array.SetValue(obj2, i);
+                array.SetValue(DeepCopy(srcArray.GetValue(i)), i);
             }
             return array;
         }

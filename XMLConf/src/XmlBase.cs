@@ -60,7 +60,6 @@ namespace XMLConf
         /// <returns></returns>
         public static T LoadXml<T>(string loadPath)
         {
-            object resultObj = null;
             try
             {
                 _rw.EnterReadLock();
@@ -74,10 +73,8 @@ namespace XMLConf
                 using (StreamReader sr = new StreamReader(loadPath))
                 {
                     XmlSerializer xml = RootSerializer(typeof(T), "root");
-                    resultObj = xml.Deserialize(sr);
+                    return (T)xml.Deserialize(sr);
                 }
-
-                return (T)resultObj;
             }
             finally
             {
