@@ -2,7 +2,6 @@
  * Raw image payload: width, height, channel count, row step and pixel bytes in a list.
  * WebApiImageConvert builds a Mat from it and builds it back from a Mat.
  */
-using OpenCvSharp;
 using System.Collections.Generic;
 
 namespace WebCS

@@ -1,8 +1,6 @@
 /*
  * Difference crop check request carrying two sums, both starting at zero.
  */
-using OpenCvSharp;
-
 namespace WebCS
 {
     public class WebApiReqCropCheckDiff : WebApiReq

@@ -9,7 +9,6 @@
  * share a nested object.
  */
 using OpenCvSharp;
-using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

@@ -8,7 +8,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Security.Policy;
 
 namespace XMLConf
 {

@@ -1,5 +1,3 @@
-using System.Xml.Serialization;
-
 // See the documentation for more details:
 // https://docs.microsoft.com/en-us/dotnet/standard/serialization/controlling-xml-serialization-using-attributes
 
