@@ -274,7 +274,7 @@ namespace XMLConf
                 return;
             }
 
-            if (dicActConfCache.TryGetValue(profile, out ActConfGroup cache))
+            if (dicActConfCache.ContainsKey(profile))
             {
                 dicActConfCache.Remove(profile);
                 ActConfGroup args = XmlBase.LoadXml<ActConfGroup>(profile);
@@ -296,7 +296,7 @@ namespace XMLConf
                 return;
             }
 
-            if (dicActConfCache.TryGetValue(profile, out ActConfGroup cache))
+            if (dicActConfCache.ContainsKey(profile))
             {
                 dicActConfCache.Remove(profile);
             }
